@@ -486,8 +486,10 @@ namespace Bralerio.AppServices.DataAccess.AccessDAL.VMGold
                         {
                             // Strings and dates are wrapped in single quotes, with embedded quotes
                             // doubled. For example, O'Neil becomes 'O''Neil'. Values are trimmed
-                            // first.
-                            paramString += "'" + currentParam.Value.ToString().Trim().Replace("'", "''") + "'";
+                            // first. Dates are written as ISO 8601, which the server reads the same
+                            // way whatever the client's culture or the server's date format.
+                            string text = (dataType == typeof(DateTime)) ? ((DateTime)currentParam.Value).ToString("yyyy-MM-ddTHH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) : currentParam.Value.ToString();
+                            paramString += "'" + text.Trim().Replace("'", "''") + "'";
                         }
                         else
                         {
